@@ -12,11 +12,11 @@ namespace ConsoleApplication1
             using (SqlConnection conn = new SqlConnection("server=.;database=pubs;integrated security=sspi")) {
                 using (SqlCommand comm = new SqlCommand("select * from authors", conn)) {
                     conn.Open();
-                    SqlDataReader r = comm.ExecuteReader();
-                    while (r.Read()) {
-                        // r[0] takes the first column of select *, so the printed id depends on
+                    SqlDataReader reader = comm.ExecuteReader();
+                    while (reader.Read()) {
+                        // reader[0] takes the first column of select *, so the printed id depends on
                         // the authors table's column order.
-                        Console.WriteLine("author_id = {0}", r[0]);
+                        Console.WriteLine("author_id = {0}", reader[0]);
                     }
                 }
             }
